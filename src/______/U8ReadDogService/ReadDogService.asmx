@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="ReadDogService.asmx.cs" Class="U8ReadDogService.ReadDogService" %>
